@@ -19,28 +19,28 @@ public class AIbot : MonoBehaviour {
 
 	void FixedUpdate (){
 		timer += Time.deltaTime;
-		// Each equality holds on every fixed step of that whole second, so shift and speed rise
-		// about 50 times there at a 0.02 s step.
+		// Each equality holds on every fixed step of that whole second, so the shift count makes
+		// each step happen once.
 		intTimer = (int)timer;
 		// speed is a per-step distance and is not scaled by time.
 		transform.Translate(Vector3.forward * speed);
 
-		if(intTimer == 6){
+		if(intTimer == 6 && shift == 0){
 			shift++;
 			speed += 0.0004f;
 			Debug.Log (speed);
 		}
-		if(intTimer == 9){
+		if(intTimer == 9 && shift == 1){
 			shift++;
 			speed += 0.0002f;
 			Debug.Log (speed);
 		}
-		if(intTimer == 12){
+		if(intTimer == 12 && shift == 2){
 			shift++;
 			speed += 0.00015f;
 			Debug.Log (speed);
 		}
-		if(intTimer == 15){
+		if(intTimer == 15 && shift == 3){
 			shift++;
 			speed += 0.00015f;
 			Debug.Log (speed);

@@ -73,12 +73,12 @@ public class guiIngame : MonoBehaviour {
 			if (shift < 5) {
 				
 				//starts the timer
-				if (timer > 2) {
+				if (timer > 2 && timer <= 4) {
 					
 					//per shift I'm changing color here and there to act as a warning of engine heat
 					enableGearButton = true;
-					// The bands stack: past 4 s both the green and yellow buttons are drawn, and
-					// past 6 s the red one as well. A press scores 50, 30 or 0 by band.
+					// Each band draws its own button: green 2–4 s, yellow 4–6 s, red 6–8 s. A press
+					// scores 50, 30 or 0 by band.
 					GUI.contentColor = Color.green;
 					
 					//shifting here gives the most points and makes the speed faster
@@ -101,7 +101,7 @@ public class guiIngame : MonoBehaviour {
 					}
 				}
 				//second time after 4, fewer points
-				if (timer > 4) {
+				if (timer > 4 && timer <= 6) {
 					//per shift I'm changing color here and there to act as a warning of engine heat
 					enableGearButton = false;
 					GUI.contentColor = Color.yellow;
@@ -122,7 +122,7 @@ public class guiIngame : MonoBehaviour {
 					}
 				}
 				//third time, no points
-				if (timer > 6) {
+				if (timer > 6 && timer <= 8) {
 					
 					//the color equals red
 					

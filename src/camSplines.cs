@@ -18,10 +18,11 @@ public class camSplines : MonoBehaviour {
 		transform.LookAt (targetObj);
 		Vector3 currentPosition = transform.position;
 		Vector3 diff = currentPosition -targetPosition.position;
-		// This reduces to the negated target position; the camera's own position cancels out.
-		Vector3 diffdir = diff - currentPosition;
+		// From the camera toward the target position, moved in world space since LookAt turns the
+		// camera.
+		Vector3 diffdir = -diff;
 		float step = camMoveSpeed * Time.deltaTime;
-		transform.Translate(diffdir.normalized * step);
+		transform.Translate(diffdir.normalized * step, Space.World);
 		Debug.Log ("Current Heading " + i);
 
 		if(timer > 3.5){

@@ -12,6 +12,7 @@ public class hud : MonoBehaviour
 	void Start ()
 	{
 		endingAt = 120.0f;
+		transform.eulerAngles = new Vector3(0, 0, startAngle);
 	}
 
 	void Update ()
@@ -20,9 +21,9 @@ public class hud : MonoBehaviour
 
 		if(moveNeedle)
 		{
-			// The lerp factor is deltaTime * rotationSpeed, so it depends on frame time. At 60 fps
-			// with speed 4, that is about 0.067 of the way from startAngle to endingAt.
-			float rotation = Mathf.LerpAngle(startAngle, endingAt, Time.deltaTime * rotationSpeed);
+			// Eases from the needle's angle, startAngle at first, by deltaTime * rotationSpeed of the
+			// way toward endingAt each frame.
+			float rotation = Mathf.LerpAngle(transform.eulerAngles.z, endingAt, Time.deltaTime * rotationSpeed);
 			// The target falls by 0.36 degrees per second at speed 4. From 120 to -52 that takes
 			// about 478 seconds.
 			endingAt -= Time.deltaTime * 0.09f * rotationSpeed;

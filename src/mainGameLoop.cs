@@ -227,9 +227,11 @@ public class mainGameLoop : MonoBehaviour {
 		//enableShiftKey
 		if(paused == false){
 			if(enableShiftKey == true){
-			// OnGUI runs once per GUI event, several times a frame, so the bot gains this more
-			// than once per frame while the button shows.
-			botSpeed += (shiftIncrement - botSpeedDecrementor) * Time.deltaTime;
+			// OnGUI runs once per GUI event, several times a frame, so the bot gains this only in
+			// the one Repaint of each frame while the button shows.
+			if(Event.current.type == EventType.Repaint){
+				botSpeed += (shiftIncrement - botSpeedDecrementor) * Time.deltaTime;
+			}
 
 				if(GUI.Button(new Rect(guiGearCordX,guiGearCordY,guiGearWidth,guiGearHeight),string.Empty)){
 					toggleShiftKey = true;

@@ -14,7 +14,7 @@ public class selectionMenu : MonoBehaviour
 
     void Start()
     {
-        Instantiate(items[currentCar].gameObject, transform.position, transform.rotation);
+        tempObj = (GameObject)Instantiate(items[currentCar].gameObject, transform.position, transform.rotation);
     }
 
     void Update()
@@ -32,8 +32,6 @@ public class selectionMenu : MonoBehaviour
 
         if(GUILayout.Button("Prev"))
         {
-            //DELETES CURRENT CAR
-            Destroy(obj);
             // C# arrays have a lower bound of 0, so Prev stops at the first item.
             int lowerBound = items.GetLowerBound(0);
             Debug.Log(string.Empty + lowerBound);
@@ -41,9 +39,9 @@ public class selectionMenu : MonoBehaviour
             if(currentCar > lowerBound)
             {
                 currentCar--;
-                // The instance spawned here is not stored, so a later Prev or Next does not remove
-                // it.
-                Instantiate(items[currentCar].gameObject, transform.position, transform.rotation);
+                //DELETES CURRENT CAR, the instance shown, and keeps the new one
+                Destroy(tempObj);
+                tempObj = (GameObject)Instantiate(items[currentCar].gameObject, transform.position, transform.rotation);
             }
         }
 
@@ -60,7 +58,7 @@ public class selectionMenu : MonoBehaviour
                 {
                     arrayLength = 0;
                 }
-                // Only the instance made by Next is removed before the new one spawns.
+                // The instance shown is removed before the new one spawns.
                 Destroy(tempObj);
                     currentCar++;
                     tempObj =  (GameObject)Instantiate(items[currentCar].gameObject, transform.position, transform.rotation);

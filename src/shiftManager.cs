@@ -9,8 +9,12 @@ public class shiftManager : MonoBehaviour
 	{
 		Color defColor = Color.white;
 		GUI.contentColor = defColor;
-		// OnGUI can run several times per frame, so the timer can advance faster than real time.
-		timer += Time.deltaTime;
+		// OnGUI can run several times per frame, so the timer advances only in the one Repaint of
+		// each frame.
+		if(Event.current.type == EventType.Repaint)
+		{
+			timer += Time.deltaTime;
+		}
 
 		// The later checks draw over the same rect, so the last passed threshold sets the colour:
 		// green after 2, yellow after 5, red after 8.
