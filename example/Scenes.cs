@@ -233,8 +233,7 @@ public static class Scenes
 		Obj("CarAI").AddComponent<carAI>();
 		Obj("ShiftLight").AddComponent<shiftManager>();
 		Obj("Countdown").AddComponent<timer>().countDown = 20;
-		var needle = Obj("Needle").AddComponent<hud>();
-		needle.rotationSpeed = 30;
+		Obj("Needle").AddComponent<hud>();
 		Obj("HudMain").AddComponent<hudMain>();
 
 		GameObject tile = Obj("TileBlock");
