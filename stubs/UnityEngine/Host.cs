@@ -145,8 +145,9 @@ namespace UnityEngine
 
 			GameObject tapped = tapNext == null ? null : GameObject.Find(tapNext);
 			tapNext = null;
-			foreach (MonoBehaviour s in tapped?.components.OfType<MonoBehaviour>().ToList() ?? new List<MonoBehaviour>())
-				if (IsLive(s)) Send(s, "OnMouseDown");
+			if (tapped != null)
+				foreach (MonoBehaviour s in tapped.components.OfType<MonoBehaviour>().ToList())
+					if (IsLive(s)) Send(s, "OnMouseDown");
 
 			Each("Update");
 
