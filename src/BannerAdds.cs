@@ -144,7 +144,14 @@ public class BannerAdds : MonoBehaviour {
 		// Fractions become whole pixels, e.g. 0.3 on an 800-wide screen gives 240.
 		int px = (int)(x * Screen.width);
 		int py = (int)(y * Screen.height);
-		jo.Call("setMargins",px,py);
+		if(jo!= null)
+		{
+			jo.Call("setMargins",px,py);
+		}
+		else
+		{
+			Debug.LogError("Null");
+		}
 	}
 
 	public void setRules(Rules[] nrule, int size)
@@ -154,6 +161,13 @@ public class BannerAdds : MonoBehaviour {
 		for(int i =0; i<size; i++){
 			nrulein[i] = (int) nrule[i];
 		}
-		jo.Call("setRules",nrulein);
+		if(jo!= null)
+		{
+			jo.Call("setRules",nrulein);
+		}
+		else
+		{
+			Debug.LogError("Null");
+		}
 	}
 }

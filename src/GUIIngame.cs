@@ -153,7 +153,10 @@ public class guiIngame : MonoBehaviour {
 		}
 		//timer if player doesn't shifts this is for the engine heat
 		else {
-			engineHeat += 1;
+			// OnGUI runs once per GUI event, so the heat rises only in the one Repaint of each frame.
+			if(Event.current.type == EventType.Repaint) {
+				engineHeat += 1;
+			}
 			GUI.Label(new Rect(100,100,100,35), "Engine Heat" + engineHeat);
 		}
 		

@@ -63,6 +63,7 @@ public class menuLose : MonoBehaviour {
 			audio.PlayOneShot(btnPressBeep);
 			confirmationDialogue.SetActive(true);
 			transform.gameObject.SetActive (false);
+			menuPauseCnfrmDlg.alreadyPlayed = false; //the dialogue's yes goes to the main menu, even after a retry
 			Invoke ("loadMainMenu", 0.12f);
 		}
 	}

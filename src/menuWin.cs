@@ -76,6 +76,7 @@ public class menuWin : MonoBehaviour {
 			audio.PlayOneShot(btnPressBeep);
 			transform.gameObject.SetActive (false);
 			confirmationDialogue.SetActive(true);
+			menuPauseCnfrmDlg.alreadyPlayed = false; //the dialogue's yes goes to the main menu, even after a retry
 			Invoke ("loadMainMenu", 0.12f);
 		}
 	}

@@ -7,10 +7,15 @@ public class RaceTests
 {
 	static mainGameLoop Loop => Game.Get<mainGameLoop>("SessionManager");
 
-	/// <summary>A race of race1 that shifts once, on time, or never.</summary>
-	static void Race(bool shift)
+	/// <summary>A race of race1 that shifts once, on time, or never; retried first from the pause menu when asked.</summary>
+	static void Race(bool shift, bool retried = false)
 	{
 		Game.Start("race1");
+		if (retried)
+		{
+			Host.Run(0.02f);
+			foreach (string button in new[] { "pause", "retry", "yes" }) Press(button);
+		}
 		Host.Run(6.1f);
 		if (shift) Game.Press("shift");
 		Host.Run(14f);
@@ -139,9 +144,12 @@ public class RaceTests
 		Press("next");
 		Assert.Equal("race2", Application.loadedLevelName);
 
-		Race(true);
+		// After a Retry, the dialogue's Yes still goes to the main menu.
+		Race(true, true);
 		Press("mainMenu");
 		Assert.True(Game.Shows("ConfirmDialog"));
+		Press("yes");
+		Assert.Equal("menu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -154,7 +162,7 @@ public class RaceTests
 		Assert.Equal("race1", Application.loadedLevelName);
 		Assert.True(Loop.timer < 0.5f);
 
-		Race(false);
+		Race(false, true);
 		Press("mainMenu");
 		Assert.True(Game.Shows("ConfirmDialog"));
 		Press("yes");
